@@ -1,0 +1,11 @@
+namespace naichilab
+{
+    public enum CharacterStatusType
+    {
+        Kappatsu,
+        Osyaberi,
+        Positive,
+        Sunao,
+        Unique,
+    }
+}
