@@ -186,11 +186,11 @@ namespace UnityEngine
         }
 
         /// <summary>
-        /// Destroys every object of a scene that is being unloaded.
+        /// Destroys the root objects of a scene that is being unloaded, with their children.
         /// </summary>
-        internal static void DestroyScene(int sceneHandle)
+        internal static void DestroyScene(GameObject[] roots)
         {
-            foreach (var gameObject in objects.Where(o => o.transform.parent == null && o.sceneHandle == sceneHandle).ToList())
+            foreach (var gameObject in roots)
             {
                 if (gameObject.activeSelf)
                 {

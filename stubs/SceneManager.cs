@@ -84,7 +84,7 @@ namespace UnityEngine.SceneManagement
             }
             var scene = scenes[index];
             scenes.RemoveAt(index);
-            PlayerLoop.DestroyScene(scene.handle);
+            PlayerLoop.DestroyScene(scene.GetRootGameObjects());
             return new AsyncOperation { isDone = true };
         }
 
