@@ -19,14 +19,14 @@ namespace naichilab
 
         void Start()
         {
-            if (RandomizeStatusBeforeEvolution)
-            {
-                RandomizeStatus();
-            }
-
             if (SetCharacterIdBeforeEvolution)
             {
                 GameManager.Instance.SaveData.CharacterId(BeforeEvolution);
+            }
+
+            if (RandomizeStatusBeforeEvolution)
+            {
+                RandomizeStatus();
             }
             StartCoroutine(nextScene());
         }

@@ -181,7 +181,7 @@ namespace naichilab
                 new Serihu(86,F.Neon,C.Mas, I.Exclamation, LanguageDetecter.IsJapanese ?"把垃圾捡起来扔进了垃圾箱。真是好孩子" : "He's picking up the garbage and putting it in the can. Good boy."),
                 new Serihu(87,F.Neon,C.Mas, I.Exclamation, LanguageDetecter.IsJapanese ?"自己会发光，成了霓虹招牌的一部分" : "He became part of the neon sign with his own light!"),
                 new Serihu(88,F.Neon,C.Fuj, I.Question, LanguageDetecter.IsJapanese ?"觉得自己和路边的垃圾有相似之处" : "On the side of the road he is stacking up the trash and himself!"),
-                new Serihu(89,F.Neon,C.Jim|C.Fuj, I.Question, LanguageDetecter.IsJapanese ?"好像不是会主动去捡垃圾的乖孩子" : "On the side of the road he is stacking up the trash and himself!"),
+                new Serihu(89,F.Neon,C.Jim|C.Fuj, I.Question, LanguageDetecter.IsJapanese ?"好像不是会主动去捡垃圾的乖孩子" : "He doesn't seem like a good boy who'd pick up the trash himself."),
                 new Serihu(90,F.Neon,C.Fuj, I.Question, LanguageDetecter.IsJapanese ?"混在垃圾之中，好像在等着被捡走？" : "He's wrapped up in the trash. Is he waiting to be picked up?"),
                 new Serihu(91,F.Neon,C.Jim, I.Question, LanguageDetecter.IsJapanese ?"躺在马路中间" : "The boy is laying out on the street."),
                 new Serihu(92,F.Neon,C.Jim, I.Exclamation, LanguageDetecter.IsJapanese ?"被霓虹街的气氛吞没了" : "The air of the neon street overwhelms the boy."),

@@ -65,12 +65,12 @@ namespace naichilab.Tests
         [Fact]
         public void EvolutionSceneRandomizesInRangeAndOpensTheWindowAfter2Seconds()
         {
-            PlayerPrefs.SetString("CharacterId", "c21_Himawari");
-            Start(new[] { "Debug_EvolutionScene" }, "BeforeEvolution=c31_Masaru");
+            PlayerPrefs.SetString("CharacterId", "c31_Masaru");
+            Start(new[] { "Debug_EvolutionScene" }, "BeforeEvolution=c11_Tamago");
 
             var status = Game.SaveData.CharacterStatus();
-            Assert.True(status.AllGraterEqualsTo(1) && status.AllLowerEqualsTo(6));
-            Assert.Equal(CharacterId.c31_Masaru, Game.SaveData.CharacterId());
+            Assert.True(status.AllGraterEqualsTo(1) && status.AllLowerEqualsTo(4));
+            Assert.Equal(CharacterId.c11_Tamago, Game.SaveData.CharacterId());
             Host.Wait(1.9f);
             Assert.DoesNotContain("Evolution", SceneNames());
             Host.Wait(0.2f);
