@@ -45,33 +45,33 @@ namespace naichilab
         /// </summary>
         public static int GetOrbNumberForEvolution(CharacterId currentCharacterId)
         {
-            int eo = 999999;
+            int evolutionOrb = 999999;
 
             switch (currentCharacterId)
             {
                 // ★★★10進化条件★★★
                 case CharacterId.c11_Tamago:
-                    eo = 60;
+                    evolutionOrb = 60;
                     if (GameManager.Instance.IsDemoModeForExhibition) {
-                        eo = 30;
+                        evolutionOrb = 30;
                     }
                     if (GameManager.Instance.IsDemoModeForDebug)
                     {
-                        eo = 30;
+                        evolutionOrb = 30;
                     }
                     break;
 
                 // ★★★20進化条件★★★
                 case CharacterId.c21_Himawari:
                 case CharacterId.c22_Tsukushi:
-                    eo = 500;
+                    evolutionOrb = 500;
                     if (GameManager.Instance.IsDemoModeForExhibition)
                     {
-                        eo = 60;
+                        evolutionOrb = 60;
                     }
                     if (GameManager.Instance.IsDemoModeForDebug)
                     {
-                        eo = 40;
+                        evolutionOrb = 40;
                     }
                     break;
 
@@ -79,14 +79,14 @@ namespace naichilab
                 case CharacterId.c31_Masaru:
                 case CharacterId.c32_Jimmy:
                 case CharacterId.c33_Fujitsubo:
-                    eo = 2000;
+                    evolutionOrb = 2000;
                     if (GameManager.Instance.IsDemoModeForExhibition)
                     {
-                        eo = 999999;
+                        evolutionOrb = 999999;
                     }
                     if (GameManager.Instance.IsDemoModeForDebug)
                     {
-                        eo = 50;
+                        evolutionOrb = 50;
                     }
                     break;
                 
@@ -113,7 +113,7 @@ namespace naichilab
             }
             
             // Multiply before dividing so the integer division truncates only once.
-            int finalEvolutionOrb = eo * (100 - minusValue) / 100;
+            int finalEvolutionOrb = evolutionOrb * (100 - minusValue) / 100;
 
             return finalEvolutionOrb;
         }
