@@ -123,7 +123,7 @@ namespace naichilab
                     sum += val;
                 }
 
-                return (float)sum / (float)Enum.GetValues(typeof(CharacterStatusType)).Length;
+                return (float)sum / Enum.GetValues(typeof(CharacterStatusType)).Length;
             }
         }
 

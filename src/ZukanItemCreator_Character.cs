@@ -47,7 +47,7 @@ namespace naichilab
             }
 
             // With no CharacterId values countmax is 0, and the ratio becomes NaN.
-            var ratio = (float)countAll / (float)countmax;
+            var ratio = (float)countAll / countmax;
             var ratioInt = (int)Mathf.Floor(ratio * 100);
 
             // Rounding is clamped so any progress shows at least 1% and incomplete never shows

@@ -50,7 +50,7 @@ namespace naichilab
             }
 
             // When no event is enabled countmax is 0 and the ratio is NaN.
-            var ratio = (float)countAll / (float)countmax;
+            var ratio = (float)countAll / countmax;
             var ratioInt = (int)Mathf.Floor(ratio * 100);
 
             if (ratioInt == 0 && countAll > 0)

@@ -42,7 +42,7 @@ namespace naichilab
                 countmax++;
             }
 
-            var ratio = (float)countAll / (float)countmax;
+            var ratio = (float)countAll / countmax;
             var ratioInt = (int)Mathf.Floor(ratio * 100);
 
             // Same clamping as the other lists: at least 1% once anything is seen, never 100%
