@@ -43,10 +43,7 @@ namespace naichilab
         /// </summary>
         public void AddValue(CharacterStatusType t, int addValue)
         {
-            int currentValue = GetValue(t);
-            int newValue = currentValue + addValue;
-
-            SetValue(t, newValue);
+            SetValue(t, GetValue(t) + addValue);
         }
 
         /// <summary>
@@ -119,8 +116,7 @@ namespace naichilab
                 int sum = 0;
                 foreach (CharacterStatusType type in Enum.GetValues(typeof(CharacterStatusType)))
                 {
-                    var val = GetValue(type);
-                    sum += val;
+                    sum += GetValue(type);
                 }
 
                 return (float)sum / Enum.GetValues(typeof(CharacterStatusType)).Length;
@@ -134,8 +130,7 @@ namespace naichilab
         {
             foreach (CharacterStatusType type in Enum.GetValues(typeof(CharacterStatusType)))
             {
-                int currentValue = GetValue(type);
-                if (currentValue < threshold)
+                if (GetValue(type) < threshold)
                 {
                     return false;
                 }
@@ -147,8 +142,7 @@ namespace naichilab
         {
             foreach (CharacterStatusType type in Enum.GetValues(typeof(CharacterStatusType)))
             {
-                int currentValue = GetValue(type);
-                if (currentValue > threshold)
+                if (GetValue(type) > threshold)
                 {
                     return false;
                 }

@@ -141,8 +141,7 @@ namespace naichilab
         /// </summary>
         public static int GetThresholdStatus(CharacterGrowthStage stage)
         {
-            int maxStatus = GetMaxStatus(stage);
-            return (int)(maxStatus / 2f);
+            return (int)(GetMaxStatus(stage) / 2f);
         }
 
         /// <summary>

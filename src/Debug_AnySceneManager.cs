@@ -45,14 +45,12 @@ namespace naichilab
             var activeSceneNames = new List<string>();
             for (var i = 0; i < sceneCount; ++i)
             {
-                var scene = SceneManager.GetSceneAt(i);
-                activeSceneNames.Add(scene.name);
+                activeSceneNames.Add(SceneManager.GetSceneAt(i).name);
             } 
             var asyncOperations = new List<AsyncOperation>();
             foreach (var sceneName in from name in activeSceneNames where !(liveScenes.Contains(name)) select name)
             { 
-                var ao = SceneManager.UnloadSceneAsync(sceneName);
-                asyncOperations.Add(ao);
+                asyncOperations.Add(SceneManager.UnloadSceneAsync(sceneName));
             } 
             while (asyncOperations.Any(ao => !ao.isDone))
             { 

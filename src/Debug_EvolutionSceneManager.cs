@@ -54,8 +54,7 @@ namespace naichilab
             var newStatus = new CharacterStatus();
             foreach (CharacterStatusType type in System.Enum.GetValues(typeof(CharacterStatusType)))
             {
-                var newValue = UnityEngine.Random.Range(0, maxValue + 1);
-                newStatus.SetValue(type, newValue);
+                newStatus.SetValue(type, UnityEngine.Random.Range(0, maxValue + 1));
             }
             ChangeStatus(newStatus - currentStatus);
         }

@@ -159,11 +159,9 @@ namespace naichilab
             var count = 0;
             var countmax = 0;
 
-            var values = System.Enum.GetValues(typeof(CharacterId));
-            foreach (CharacterId cid in values)
+            foreach (CharacterId cid in System.Enum.GetValues(typeof(CharacterId)))
             {
-                var found = GameManager.Instance.SaveData.CharacterFound(cid);
-                if (found)
+                if (GameManager.Instance.SaveData.CharacterFound(cid))
                 {
                     count++;
                 }
@@ -187,11 +185,10 @@ namespace naichilab
                     continue;
                 }
 
-                var doneEvent = GameManager.Instance.SaveData.DoneEvent(ev.EventID);
                 // Each enabled event is worth 3 points, compared with its CompleteValue, so
                 // completeness means every enabled event reached 3.
                 countmax += 3;
-                count += doneEvent.CompleteValue;
+                count += GameManager.Instance.SaveData.DoneEvent(ev.EventID).CompleteValue;
             }
 
             return (count == countmax);

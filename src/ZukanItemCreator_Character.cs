@@ -24,8 +24,7 @@ namespace naichilab
             var countAll = 0;
             var countmax = 0;
 
-            var values = System.Enum.GetValues(typeof(CharacterId));
-            foreach (CharacterId cid in values)
+            foreach (CharacterId cid in System.Enum.GetValues(typeof(CharacterId)))
             {
                 var chara = GameManager.Instance.CharacterScriptableObjectManager.Get(cid);
                 var item = Instantiate(this.prefab, transform);

@@ -61,10 +61,9 @@ namespace naichilab
         {
             if (st.DoneEvent)
             {
-                var msg = ev.Message;
                 // Spaces are stripped from the Japanese message only; the English text keeps its
                 // spaces.
-                msg = msg.Replace(" ", string.Empty);
+                var msg = ev.Message.Replace(" ", string.Empty);
 
                 this.EventTitleButton.interactable = true;
                 this.FieldNameText.text = CharacterUtil.GetFieldName(ev.Field);
@@ -87,8 +86,7 @@ namespace naichilab
                 if (st.DoneSelectionA)
                 {
                     this.SelectionAPanel.color = Constants.ColorPanelCyan;
-                    var selectionAStatus = ev.GetStatusA();
-                    this.SelectionAParamText.text = selectionAStatus.GetParamText();
+                    this.SelectionAParamText.text = ev.GetStatusA().GetParamText();
                     // The lamp is written in order A, B, then both, so the last true check wins;
                     // done with no choice keeps the prefab's sprite.
                     this.Lamp.sprite = LampLeftSprite;
@@ -102,8 +100,7 @@ namespace naichilab
                 if (st.DoneSelectionB)
                 {
                     this.SelectionBPanel.color = Constants.ColorPanelCyan;
-                    var selectionBStatus = ev.GetStatusB();
-                    this.SelectionBParamText.text = selectionBStatus.GetParamText();
+                    this.SelectionBParamText.text = ev.GetStatusB().GetParamText();
                     this.Lamp.sprite = LampRightSprite;
                 }
                 else

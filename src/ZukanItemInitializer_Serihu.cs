@@ -44,7 +44,7 @@ namespace naichilab
                 // empty string counts as 0.
                 while (sr.Peek() > -1)
                 {
-                    var line = sr.ReadLine();
+                    sr.ReadLine();
                     count++;
                 }
             }
